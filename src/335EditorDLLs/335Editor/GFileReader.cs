@@ -1,0 +1,81 @@
+using System;
+using System.IO;
+namespace _335Editor
+{
+	//read new version
+	public class GFileReader
+	{
+		FileStream fStream;
+		StreamReader sReader;
+
+		String tempString;
+		String endString;
+
+		public GFileReader(String filePath)
+		{
+			try
+			{
+				fStream = new FileStream(filePath, FileMode.Open, FileAccess.Read);
+				sReader = new StreamReader(fStream);
+				Console.Out.WriteLine("I did this, and found file.");
+
+			}
+			catch (FileNotFoundException)
+			{
+			}
+
+		}
+
+		public String next()
+		{
+			try
+			{
+				endString = "";
+				char c = ' ';
+				while (c.Equals(' ')) // if there's white space, skip it.
+				{
+					c = (char)sReader.Read();
+				}
+				while (!c.Equals(' '))// read the chars into a string until whitespace again.
+				{
+					endString += c.ToString();
+					c = (char)sReader.Read();
+				}
+			}
+			catch (Exception)
+			{
+			}
+
+			return endString;
+		}
+
+		public String nextLine()
+		{
+			try
+			{
+				endString = sReader.ReadLine();
+			}
+			catch(Exception)
+			{
+			}
+			return endString;
+		}
+
+		public int nextInt()
+		{
+			int c = 0;
+
+			return c;
+		}
+
+		public string readString(string stringToRead)
+		{
+			String c = "";
+			StreamReader sr = new StreamReader(stringToRead);
+
+
+			return c;
+		}
+
+	}
+}
