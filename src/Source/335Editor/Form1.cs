@@ -1240,7 +1240,7 @@ namespace _335Editor {
 			CustomSizePrompt csp = new CustomSizePrompt();
 			csp.ShowDialog();
 
-			if (CustomSizePrompt.RETURNED) {
+			if (CustomSizePrompt.RETURNED && CustomSizePrompt.returnValue.X != -1) {
 				Point temp = CustomSizePrompt.returnValue;
 
 				if (!started) {
