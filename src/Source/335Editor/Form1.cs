@@ -934,9 +934,9 @@ namespace _335Editor {
 		}
 		private void drawingPanel_MouseClick(object sender, MouseEventArgs e) {
 			Console.Out.WriteLine("Mouse X: " + e.X + " Mouse Y: " + e.Y +
-				" Coord. Value: " + map.getValue(e.X, e.Y));
+				" Coord. Value: " + map.getValue((float)e.X, (float)e.Y));
 
-			map.setValue(e.X, e.Y, listBox1.SelectedIndex);
+			map.setValue((float)e.X, (float)e.Y, listBox1.SelectedIndex);
 			//use e.X/blockSize to detect panel range. (32) / map.getBlockSize() gives us the panel we need to paint
 
 			drawingPanel.Invalidate(new Rectangle(
