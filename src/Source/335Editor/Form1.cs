@@ -1193,11 +1193,10 @@ namespace _335Editor {
 				int[] enemyArray = new int[3];
 
 				loadedMap = true;
-				started = false;
 
-				map = LoadLevel.load(fileName);
+				Level level = LoadLevel.load(fileName);
 				enemyArray = LoadLevel.loadEnemies(fileName);
-				map = LoadLevel.loadSpawns(fileName, map);
+				map = LoadLevel.loadSpawns(fileName, level) ?? map;
 				description = LoadLevel.loadLevelDescription(fileName);
 				numberOfGoblins = enemyArray[0];
 				numberOfRats = enemyArray[1];
