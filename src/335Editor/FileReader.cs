@@ -146,7 +146,7 @@ namespace _335Editor
             }
             catch (Exception) 
             {
-
+                Console.Out.WriteLine("Couldn't read the level from file.");
             }
 
         }

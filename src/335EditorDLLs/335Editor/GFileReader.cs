@@ -15,13 +15,14 @@ namespace _335Editor
 		{
 			try
 			{
-				fStream = new FileStream(filePath, FileMode.Open, FileAccess.Read);
+				fStream = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
 				sReader = new StreamReader(fStream);
 				Console.Out.WriteLine("I did this, and found file.");
 
 			}
 			catch (FileNotFoundException)
 			{
+				throw;
 			}
 
 		}
@@ -32,11 +33,11 @@ namespace _335Editor
 			{
 				endString = "";
 				char c = ' ';
-				while (c.Equals(' ')) // if there's white space, skip it.
+				while (char.IsWhiteSpace(c)) // if there's white space, skip it.
 				{
 					c = (char)sReader.Read();
 				}
-				while (!c.Equals(' '))// read the chars into a string until whitespace again.
+				while (!char.IsWhiteSpace(c) && !c.Equals('\uffff'))// read the chars into a string until whitespace again, or the end of the file (Read's -1).
 				{
 					endString += c.ToString();
 					c = (char)sReader.Read();

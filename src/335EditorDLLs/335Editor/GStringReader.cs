@@ -45,7 +45,7 @@ namespace _335Editor
 				{
 					temp = (char)reader.Read();
 				}
-				while (!temp.Equals(' '))// read the chars into a string until whitespace again.
+				while (!temp.Equals(' ') && !temp.Equals('\uffff'))// read the chars into a string until whitespace again, or the end of the string (Read's -1).
 				{
 					endString += temp.ToString();
 					temp = (char)reader.Read();

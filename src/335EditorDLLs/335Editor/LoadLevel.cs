@@ -107,7 +107,7 @@ namespace _335Editor
                 }
                 return enemyCounters;
             }
-            catch (IOException)
+            catch (Exception)
             {
                 Console.Out.WriteLine("Couldn't load the enemies.");
             }
@@ -176,7 +176,7 @@ namespace _335Editor
 
                 return map;
             }
-            catch (FileNotFoundException)
+            catch (Exception)
             {
                 Console.Out.WriteLine("Couldn't load the spawn locations into the map.");
                 return map;
@@ -220,7 +220,7 @@ namespace _335Editor
                 }
                 return des;
             }
-            catch (FileNotFoundException)
+            catch (Exception)
             {
                 Console.Out.WriteLine("Couldn't load the player spawn locations.");
                 return des;

@@ -9,16 +9,18 @@ namespace _335Editor {
 
 		public CustomSizePrompt() {
 			InitializeComponent();
+			RETURNED = false;
 		}
 
 		private void button1_Click(object sender, EventArgs e) {
 			RETURNED = true;
 
-			if ((Width.TextLength > 0)
+			int width, height;
+			if ((Int32.TryParse(Width.Text, out width) && width > 0)
 				&&
-			    (Height.TextLength > 0)) {
-				returnValue.X = Int32.Parse(Width.Text);
-				returnValue.Y = Int32.Parse(Height.Text);
+			    (Int32.TryParse(Height.Text, out height) && height > 0)) {
+				returnValue.X = width;
+				returnValue.Y = height;
 
 			} else {
 				returnValue = new Point(-1, -1);

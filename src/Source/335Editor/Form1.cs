@@ -670,11 +670,10 @@ namespace _335Editor {
 				int returnValue = SavePrompt.returnValue;
 
 				//if user chose to save
-				if (returnValue == 1) {
-					saveFileDialog1.ShowDialog();
+				if (returnValue == 1 && saveFileDialog1.ShowDialog() == DialogResult.OK) {
 					map.levelName = saveFileDialog1.FileName;
-					saveLevel();
-					Close();
+					if (saveLevel())
+						Close();
 				} else if (returnValue == 2) {
 					Close();
 				}
@@ -719,13 +718,15 @@ namespace _335Editor {
 				int returnValue = SavePrompt.returnValue;
 
 				//if user chose to save
-				if (returnValue == 1) {
-					saveFileDialog1.ShowDialog();
+				if (returnValue == 1 && saveFileDialog1.ShowDialog() == DialogResult.OK) {
 					map.levelName = saveFileDialog1.FileName;
-					saveLevel();
-					saved = true;
+					saved = saveLevel();
 					recentChanges = true;
-				} else if (returnValue == 2) {
+					//once it is saved, make the new level too
+					if (saved)
+						returnValue = 2;
+				}
+				if (returnValue == 2) {
 					map = new Level(SMALL);
 					//make the panel on which drawing can occur
 					drawingPanel.Size = new Size(blockSize * SMALL, blockSize * SMALL);
@@ -776,13 +777,15 @@ namespace _335Editor {
 				int returnValue = SavePrompt.returnValue;
 
 				//if user chose to save
-				if (returnValue == 1) {
-					saveFileDialog1.ShowDialog();
+				if (returnValue == 1 && saveFileDialog1.ShowDialog() == DialogResult.OK) {
 					map.levelName = saveFileDialog1.FileName;
-					saveLevel();
-					saved = true;
+					saved = saveLevel();
 					recentChanges = true;
-				} else if (returnValue == 2) {
+					//once it is saved, make the new level too
+					if (saved)
+						returnValue = 2;
+				}
+				if (returnValue == 2) {
 					map = new Level(MEDIUM);
 					//make the panel on which drawing can occur
 					drawingPanel.Size = new Size(blockSize * MEDIUM, blockSize * MEDIUM);
@@ -833,13 +836,15 @@ namespace _335Editor {
 				int returnValue = SavePrompt.returnValue;
 
 				//if user chose to save
-				if (returnValue == 1) {
-					saveFileDialog1.ShowDialog();
+				if (returnValue == 1 && saveFileDialog1.ShowDialog() == DialogResult.OK) {
 					map.levelName = saveFileDialog1.FileName;
-					saveLevel();
-					saved = true;
+					saved = saveLevel();
 					recentChanges = true;
-				} else if (returnValue == 2) {
+					//once it is saved, make the new level too
+					if (saved)
+						returnValue = 2;
+				}
+				if (returnValue == 2) {
 					map = new Level(LARGE);
 					//make the panel on which drawing can occur
 					drawingPanel.Size = new Size(blockSize * LARGE, blockSize * LARGE);
@@ -890,13 +895,15 @@ namespace _335Editor {
 				int returnValue = SavePrompt.returnValue;
 
 				//if user chose to save
-				if (returnValue == 1) {
-					saveFileDialog1.ShowDialog();
+				if (returnValue == 1 && saveFileDialog1.ShowDialog() == DialogResult.OK) {
 					map.levelName = saveFileDialog1.FileName;
-					saveLevel();
-					saved = true;
+					saved = saveLevel();
 					recentChanges = true;
-				} else if (returnValue == 2) {
+					//once it is saved, make the new level too
+					if (saved)
+						returnValue = 2;
+				}
+				if (returnValue == 2) {
 					map = new Level(HUGE);
 					//make the panel on which drawing can occur
 					drawingPanel.Size = new Size(blockSize * HUGE, blockSize * HUGE);
@@ -921,10 +928,10 @@ namespace _335Editor {
 		}
 		private void saveAsToolStripMenuItem_Click(object sender, EventArgs e) {
 			if (started) {
-				saveFileDialog1.ShowDialog();
+				if (saveFileDialog1.ShowDialog() != DialogResult.OK)
+					return;
 				map.levelName = saveFileDialog1.FileName;
-				saveLevel();
-				saved = true;
+				saved = saveLevel();
 				recentChanges = true;
 			} else {
 				MessageBox.Show("Need to start a new level before saving.", "Alert",
@@ -937,6 +944,7 @@ namespace _335Editor {
 				" Coord. Value: " + map.getValue((float)e.X, (float)e.Y));
 
 			map.setValue((float)e.X, (float)e.Y, listBox1.SelectedIndex);
+			saved = false;
 			//use e.X/blockSize to detect panel range. (32) / map.getBlockSize() gives us the panel we need to paint
 
 			drawingPanel.Invalidate(new Rectangle(
@@ -973,7 +981,7 @@ namespace _335Editor {
 							bitG.DrawImage(tempImage, new Point((column) * map.getBlockSize(),
 								row * map.getBlockSize()));						
 						}
-					} catch(IndexOutOfRangeException) {
+					} catch(ArgumentOutOfRangeException) {
 						Console.Out.WriteLine("Array contains invalid value.");
 					}
 				}
@@ -1139,31 +1147,37 @@ namespace _335Editor {
 		}
 		private void AddGoblinButton_Click(object sender, EventArgs e) {
 			numberOfGoblins++;
+			saved = false;
 			GoblinCount.Text = "" + numberOfGoblins;
 		}
 		private void RemoveGoblinButton_Click(object sender, EventArgs e) {
 			if (numberOfGoblins > 0) {
 				numberOfGoblins--;
+				saved = false;
 				GoblinCount.Text = "" + numberOfGoblins;
 			}
 		}
 		private void AddRatButton_Click(object sender, EventArgs e) {
 			numberOfRats++;
+			saved = false;
 			RatCount.Text = "" + numberOfRats;
 		}
 		private void RemoveRatButton_Click(object sender, EventArgs e) {
 			if (numberOfRats > 0) {
 				numberOfRats--;
+				saved = false;
 				RatCount.Text = "" + numberOfRats;
 			}
 		}
 		private void AddDarkWizardButton_Click(object sender, EventArgs e) {
 			numberOfDarkWizards++;
+			saved = false;
 			DarkWizardCount.Text = "" + numberOfDarkWizards;
 		}
 		private void RemoveDarkWizardButton_Click(object sender, EventArgs e) {
 			if (numberOfDarkWizards > 0) {
 				numberOfDarkWizards--;
+				saved = false;
 				DarkWizardCount.Text = "" + numberOfDarkWizards;
 			}
 		}
@@ -1184,10 +1198,12 @@ namespace _335Editor {
 		}
 		private void Description_TextChanged(object sender, EventArgs e) {
 			description = Description.Text;
+			saved = false;
 		}
 
 		private void loadToolStripMenuItem_Click(object sender, EventArgs e) {
-			openFileDialog1.ShowDialog();
+			if (openFileDialog1.ShowDialog() != DialogResult.OK)
+				return;
 			string fileName = openFileDialog1.FileName;
 			try {
 				int[] enemyArray = new int[3];
@@ -1195,6 +1211,8 @@ namespace _335Editor {
 				loadedMap = true;
 
 				Level level = LoadLevel.load(fileName);
+				if (level == null)
+					return;
 				enemyArray = LoadLevel.loadEnemies(fileName);
 				map = LoadLevel.loadSpawns(fileName, level) ?? map;
 				description = LoadLevel.loadLevelDescription(fileName);
@@ -1269,13 +1287,15 @@ namespace _335Editor {
 					int returnValue = SavePrompt.returnValue;
 
 					//if user chose to save
-					if (returnValue == 1) {
-						saveFileDialog1.ShowDialog();
+					if (returnValue == 1 && saveFileDialog1.ShowDialog() == DialogResult.OK) {
 						map.levelName = saveFileDialog1.FileName;
-						saveLevel();
-						saved = true;
+						saved = saveLevel();
 						recentChanges = true;
-					} else if (returnValue == 2) {
+						//once it is saved, make the new level too
+						if (saved)
+							returnValue = 2;
+					}
+					if (returnValue == 2) {
 						map = new Level(temp.X, temp.Y);
 						//make the panel on which drawing can occur
 						drawingPanel.Size = new Size(blockSize * temp.X, blockSize * temp.Y);
