@@ -1214,7 +1214,7 @@ namespace _335Editor {
 				if (level == null)
 					return;
 				enemyArray = LoadLevel.loadEnemies(fileName);
-				map = LoadLevel.loadSpawns(fileName, level) ?? map;
+				map = LoadLevel.loadSpawns(fileName, level);
 				description = LoadLevel.loadLevelDescription(fileName);
 				numberOfGoblins = enemyArray[0];
 				numberOfRats = enemyArray[1];
