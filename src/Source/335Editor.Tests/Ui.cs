@@ -38,6 +38,14 @@ namespace _335Editor {
 				((Button)item).PerformClick();
 		}
 
+		/// <summary>
+		/// clicks the level's panel at this point, as the mouse does
+		/// </summary>
+		public static void ClickLevel(Form1 form, int x, int y) {
+			typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(
+				Field<Panel>(form, "drawingPanel"), new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
+		}
+
 		public static void ClickButton(Form dialog, string name) {
 			((Button)dialog.Controls.Find(name, true)[0]).PerformClick();
 		}
