@@ -970,11 +970,11 @@ namespace _335Editor {
 						if (temp[row, column] == listBox1.Items.Count - 2) {
 							playerSpawnNumber++;
 							bitG.FillEllipse(Brushes.Aqua, (column) * map.getBlockSize(),
-							row * map.getBlockSize(), 32, 32);
+							row * map.getBlockSize(), map.getBlockSize(), map.getBlockSize());
 						} else if (temp[row, column] == listBox1.Items.Count - 1) {
 							enemySpawnNumber++;
 							bitG.FillEllipse(Brushes.Red, (column) * map.getBlockSize(),
-								row * map.getBlockSize(), 32, 32);
+								row * map.getBlockSize(), map.getBlockSize(), map.getBlockSize());
 						} else {
 							tempImage = blockList.ElementAt(temp[row, column]).getBlockTexture();
 
