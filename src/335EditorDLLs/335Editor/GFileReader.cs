@@ -8,7 +8,6 @@ namespace _335Editor
 		FileStream fStream;
 		StreamReader sReader;
 
-		String tempString;
 		String endString;
 
 		public GFileReader(String filePath)
@@ -64,18 +63,15 @@ namespace _335Editor
 
 		public int nextInt()
 		{
-			int c = 0;
-
-			return c;
+			return 0;
 		}
 
 		public string readString(string stringToRead)
 		{
-			String c = "";
 			StreamReader sr = new StreamReader(stringToRead);
 
 
-			return c;
+			return "";
 		}
 
 	}

@@ -47,8 +47,7 @@ namespace _335Editor
                     String temp = tempReader.next();
                     for (int x = 0; x < width; x++)
                     {
-                        int val = int.Parse(temp);
-                        level.setValue(x, y, val);
+                        level.setValue(x, y, int.Parse(temp));
                         temp = tempReader.next();
                     }
                     line = fileReader.nextLine();

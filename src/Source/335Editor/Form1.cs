@@ -963,7 +963,6 @@ namespace _335Editor {
 			playerSpawnNumber = 0;
 			enemySpawnNumber = 0;
 
-			Image tempImage;
 			for (int row = 0; row < map.getHeight(); row++) {
 				for (int column = 0; column < map.getWidth(); column++) {
 					try {
@@ -976,9 +975,7 @@ namespace _335Editor {
 							bitG.FillEllipse(Brushes.Red, (column) * map.getBlockSize(),
 								row * map.getBlockSize(), map.getBlockSize(), map.getBlockSize());
 						} else {
-							tempImage = blockList.ElementAt(temp[row, column]).getBlockTexture();
-
-							bitG.DrawImage(tempImage, new Point((column) * map.getBlockSize(),
+							bitG.DrawImage(blockList.ElementAt(temp[row, column]).getBlockTexture(), new Point((column) * map.getBlockSize(),
 								row * map.getBlockSize()));						
 						}
 					} catch(ArgumentOutOfRangeException) {
@@ -1120,8 +1117,7 @@ namespace _335Editor {
 					if (blockList.ElementAt(listBox1.SelectedIndex).getName() ==
 						(string)listBox1.SelectedItem) {
 
-						Image temp = blockList.ElementAt(listBox1.SelectedIndex).getBlockTexture();
-						blockPreview.Image = temp;
+						blockPreview.Image = blockList.ElementAt(listBox1.SelectedIndex).getBlockTexture();
 					}
 				}
 				if (listBox1.SelectedIndex == listBox1.Items.Count - 1 ||
@@ -1206,14 +1202,12 @@ namespace _335Editor {
 				return;
 			string fileName = openFileDialog1.FileName;
 			try {
-				int[] enemyArray = new int[3];
-
 				loadedMap = true;
 
 				Level level = LoadLevel.load(fileName);
 				if (level == null)
 					return;
-				enemyArray = LoadLevel.loadEnemies(fileName);
+				int[] enemyArray = LoadLevel.loadEnemies(fileName);
 				map = LoadLevel.loadSpawns(fileName, level);
 				description = LoadLevel.loadLevelDescription(fileName);
 				numberOfGoblins = enemyArray[0];
