@@ -113,33 +113,33 @@ namespace _335Editor
                 String str = reader.nextLine();
 
                 GStringReader strReader = new GStringReader(str);
-                List<String> words = new List<String>();
+                List<String> lines = new List<String>();
 
                 width = strReader.getLength();
                 height = 1;
-                words.Add(str);
+                lines.Add(str);
                 while (!str.Equals(";"))
                 {
 
                     str = reader.nextLine();
                     if (!str.Equals(";"))
                     {
-                        words.Add(str);
+                        lines.Add(str);
                         height++;
                     }
                 }
                 map = new int[height, width];
 
-                String strng = "";
+                String word = "";
 
                 for(int y = 0; y < height; y++)
                 {
-                    GStringReader newStrReader = new GStringReader(words[y]);
+                    GStringReader newStrReader = new GStringReader(lines[y]);
                     for (int x = 0; x < width; x++)
                     {
-                        strng = newStrReader.next() ;
-                        if(!strng.Equals(""))
-                          map[y, x] = int.Parse(strng) ;
+                        word = newStrReader.next() ;
+                        if(!word.Equals(""))
+                          map[y, x] = int.Parse(word) ;
                     }
                     
                 }
