@@ -22,12 +22,12 @@ namespace _335Editor
                 {
                     if (counting)
                     {
-                        GStringReader tempReader = new GStringReader(line);
-                        String temp = tempReader.next();
-                        while (temp != "")
+                        GStringReader rowReader = new GStringReader(line);
+                        String tile = rowReader.next();
+                        while (tile != "")
                         {
                             width++;
-                            temp = tempReader.next();
+                            tile = rowReader.next();
                         }
                         counting = false;
                     }
@@ -43,12 +43,12 @@ namespace _335Editor
                 line = fileReader.nextLine();
                 for (int y = 0; y < height; y++)
                 {
-                    GStringReader tempReader = new GStringReader(line);
-                    String temp = tempReader.next();
+                    GStringReader rowReader = new GStringReader(line);
+                    String tile = rowReader.next();
                     for (int x = 0; x < width; x++)
                     {
-                        level.setValue(x, y, int.Parse(temp));
-                        temp = tempReader.next();
+                        level.setValue(x, y, int.Parse(tile));
+                        tile = rowReader.next();
                     }
                     line = fileReader.nextLine();
                 }
@@ -205,11 +205,11 @@ namespace _335Editor
                 {
                     if (s != "")
                     {
-                        String temp = sr.next();
-                        while (temp != "")
+                        String word = sr.next();
+                        while (word != "")
                         {
-                            des = des + " " + temp;
-                            temp = sr.next();
+                            des = des + " " + word;
+                            word = sr.next();
                         }
 
                     }

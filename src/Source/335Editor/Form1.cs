@@ -954,7 +954,7 @@ namespace _335Editor {
 		}
 		private void drawingPanel_Paint(object sender, PaintEventArgs e) {
 
-			int[,] temp = map.getMap();
+			int[,] tiles = map.getMap();
 
 			panelG = drawingPanel.CreateGraphics();
 			bitG = Graphics.FromImage(bit);
@@ -966,16 +966,16 @@ namespace _335Editor {
 			for (int row = 0; row < map.getHeight(); row++) {
 				for (int column = 0; column < map.getWidth(); column++) {
 					try {
-						if (temp[row, column] == listBox1.Items.Count - 2) {
+						if (tiles[row, column] == listBox1.Items.Count - 2) {
 							playerSpawnNumber++;
 							bitG.FillEllipse(Brushes.Aqua, (column) * map.getBlockSize(),
 							row * map.getBlockSize(), map.getBlockSize(), map.getBlockSize());
-						} else if (temp[row, column] == listBox1.Items.Count - 1) {
+						} else if (tiles[row, column] == listBox1.Items.Count - 1) {
 							enemySpawnNumber++;
 							bitG.FillEllipse(Brushes.Red, (column) * map.getBlockSize(),
 								row * map.getBlockSize(), map.getBlockSize(), map.getBlockSize());
 						} else {
-							bitG.DrawImage(blockList.ElementAt(temp[row, column]).getBlockTexture(), new Point((column) * map.getBlockSize(),
+							bitG.DrawImage(blockList.ElementAt(tiles[row, column]).getBlockTexture(), new Point((column) * map.getBlockSize(),
 								row * map.getBlockSize()));						
 						}
 					} catch(ArgumentOutOfRangeException) {
@@ -1252,12 +1252,12 @@ namespace _335Editor {
 			csp.ShowDialog();
 
 			if (CustomSizePrompt.RETURNED && CustomSizePrompt.returnValue.X != -1) {
-				Point temp = CustomSizePrompt.returnValue;
+				Point size = CustomSizePrompt.returnValue;
 
 				if (!started) {
-					map = new Level(temp.X, temp.Y);
+					map = new Level(size.X, size.Y);
 					//make the panel on which drawing can occur
-					drawingPanel.Size = new Size(blockSize * temp.X, blockSize * temp.Y);
+					drawingPanel.Size = new Size(blockSize * size.X, blockSize * size.Y);
 					drawingPanel.BackColor = System.Drawing.Color.Black;
 					splitContainer1.Panel2.Controls.Add(drawingPanel);
 
@@ -1290,9 +1290,9 @@ namespace _335Editor {
 							returnValue = 2;
 					}
 					if (returnValue == 2) {
-						map = new Level(temp.X, temp.Y);
+						map = new Level(size.X, size.Y);
 						//make the panel on which drawing can occur
-						drawingPanel.Size = new Size(blockSize * temp.X, blockSize * temp.Y);
+						drawingPanel.Size = new Size(blockSize * size.X, blockSize * size.Y);
 						drawingPanel.BackColor = System.Drawing.Color.Black;
 						splitContainer1.Panel2.Controls.Add(drawingPanel);
 
