@@ -6,7 +6,7 @@ namespace _335Editor
 {
     class FileReader
     {
-        private static int[,] map = new int[0, 0];
+        private int[,] map = new int[0, 0];
         private int width;
         private int height;
         private String fileName;
@@ -101,6 +101,7 @@ namespace _335Editor
             catch (Exception) 
             {
                 fileReadCorrectly = false;
+                map = new int[0, 0];
             }
             Console.WriteLine("Read File Correctly = " + fileReadCorrectly);
         }
@@ -147,6 +148,7 @@ namespace _335Editor
             catch (Exception) 
             {
                 Console.Out.WriteLine("Couldn't read the level from file.");
+                map = new int[0, 0];
             }
 
         }

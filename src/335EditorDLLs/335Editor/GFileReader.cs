@@ -6,7 +6,7 @@ namespace _335Editor
 	public class GFileReader
 	{
 		FileStream fStream;
-		StreamReader sReader;
+		TextReader sReader;
 
 		String endString;
 
@@ -14,8 +14,8 @@ namespace _335Editor
 		{
 			try
 			{
-				fStream = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
-				sReader = new StreamReader(fStream);
+				using (fStream = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+					sReader = new StringReader(new StreamReader(fStream).ReadToEnd());
 				Console.Out.WriteLine("I did this, and found file.");
 
 			}
