@@ -57,7 +57,7 @@ namespace _335Editor
             return imageName;
         }
 
-        public String ToString()
+        public override String ToString()
         {
             return "Name: " + name + ", Value: " + value;
         }
