@@ -703,6 +703,8 @@ namespace _335Editor {
 				//clear the panel
 				panelG.Clear(Color.Black);
 				//create an image, a buffer, the same size as the panel
+				if (bit != null)
+					bit.Dispose();
 				bit = new Bitmap(drawingPanel.Width, drawingPanel.Height);
 				//create graphics (buffer) g from the image
 				bitG = Graphics.FromImage(bit);
@@ -738,6 +740,8 @@ namespace _335Editor {
 					//clear the panel
 					panelG.Clear(Color.Black);
 					//create an image, a buffer, the same size as the panel
+					if (bit != null)
+						bit.Dispose();
 					bit = new Bitmap(drawingPanel.Width, drawingPanel.Height);
 					//create graphics (buffer) g from the image
 					bitG = Graphics.FromImage(bit);
@@ -762,6 +766,8 @@ namespace _335Editor {
 				//clear the panel
 				panelG.Clear(Color.Black);
 				//create an image, a buffer, the same size as the panel
+				if (bit != null)
+					bit.Dispose();
 				bit = new Bitmap(drawingPanel.Width, drawingPanel.Height);
 				//create graphics (buffer) g from the image
 				bitG = Graphics.FromImage(bit);
@@ -797,6 +803,8 @@ namespace _335Editor {
 					//clear the panel
 					panelG.Clear(Color.Black);
 					//create an image, a buffer, the same size as the panel
+					if (bit != null)
+						bit.Dispose();
 					bit = new Bitmap(drawingPanel.Width, drawingPanel.Height);
 					//create graphics (buffer) g from the image
 					bitG = Graphics.FromImage(bit);
@@ -821,6 +829,8 @@ namespace _335Editor {
 				//clear the panel
 				panelG.Clear(Color.Black);
 				//create an image, a buffer, the same size as the panel
+				if (bit != null)
+					bit.Dispose();
 				bit = new Bitmap(drawingPanel.Width, drawingPanel.Height);
 				//create graphics (buffer) g from the image
 				bitG = Graphics.FromImage(bit);
@@ -856,6 +866,8 @@ namespace _335Editor {
 					//clear the panel
 					panelG.Clear(Color.Black);
 					//create an image, a buffer, the same size as the panel
+					if (bit != null)
+						bit.Dispose();
 					bit = new Bitmap(drawingPanel.Width, drawingPanel.Height);
 					//create graphics (buffer) g from the image
 					bitG = Graphics.FromImage(bit);
@@ -880,6 +892,8 @@ namespace _335Editor {
 				//clear the panel
 				panelG.Clear(Color.Black);
 				//create an image, a buffer, the same size as the panel
+				if (bit != null)
+					bit.Dispose();
 				bit = new Bitmap(drawingPanel.Width, drawingPanel.Height);
 				//create graphics (buffer) g from the image
 				bitG = Graphics.FromImage(bit);
@@ -915,6 +929,8 @@ namespace _335Editor {
 					//clear the panel
 					panelG.Clear(Color.Black);
 					//create an image, a buffer, the same size as the panel
+					if (bit != null)
+						bit.Dispose();
 					bit = new Bitmap(drawingPanel.Width, drawingPanel.Height);
 					//create graphics (buffer) g from the image
 					bitG = Graphics.FromImage(bit);
@@ -956,6 +972,8 @@ namespace _335Editor {
 
 			int[,] tiles = map.getMap();
 
+			panelG.Dispose();
+			bitG.Dispose();
 			panelG = drawingPanel.CreateGraphics();
 			bitG = Graphics.FromImage(bit);
 			bitG.Clear(Color.Black);
@@ -999,17 +1017,19 @@ namespace _335Editor {
 		/// </summary>
 		private void createGrid() {
 			//create an image, a buffer, the same size as the panel
+			if (gridBit != null)
+				gridBit.Dispose();
 			gridBit = new Bitmap(drawingPanel.Width, drawingPanel.Height);
 			//create graphics (buffer) g from the image
 			gridG = Graphics.FromImage(gridBit);
 
 			for (int column = 0; column < map.getWidth(); column++)
-				gridG.DrawLine(new Pen(Brushes.White, 1), new Point((column) * map.getBlockSize(),
+				gridG.DrawLine(Pens.White, new Point((column) * map.getBlockSize(),
 					0), new Point((column) * map.getBlockSize(), map.getHeight() * map.getBlockSize()));
 			for (int row = 0; row < map.getHeight(); row++)
-				gridG.DrawLine(new Pen(Brushes.White, 1), new Point(0, (row) * map.getBlockSize()),
+				gridG.DrawLine(Pens.White, new Point(0, (row) * map.getBlockSize()),
 					new Point(map.getWidth() * map.getBlockSize(), (row) * map.getBlockSize()));
-			
+			gridG.Dispose();
 		}
 		/// <summary>
 		/// loads blocks from a file
@@ -1230,6 +1250,8 @@ namespace _335Editor {
 				//clear the panel
 				panelG.Clear(Color.Black);
 				//create an image, a buffer, the same size as the panel
+				if (bit != null)
+					bit.Dispose();
 				bit = new Bitmap(drawingPanel.Width, drawingPanel.Height);
 				//create graphics (buffer) g from the image
 				bitG = Graphics.FromImage(bit);
@@ -1266,6 +1288,8 @@ namespace _335Editor {
 					//clear the panel
 					panelG.Clear(Color.Black);
 					//create an image, a buffer, the same size as the panel
+					if (bit != null)
+						bit.Dispose();
 					bit = new Bitmap(drawingPanel.Width, drawingPanel.Height);
 					//create graphics (buffer) g from the image
 					bitG = Graphics.FromImage(bit);
@@ -1301,6 +1325,8 @@ namespace _335Editor {
 						//clear the panel
 						panelG.Clear(Color.Black);
 						//create an image, a buffer, the same size as the panel
+						if (bit != null)
+							bit.Dispose();
 						bit = new Bitmap(drawingPanel.Width, drawingPanel.Height);
 						//create graphics (buffer) g from the image
 						bitG = Graphics.FromImage(bit);
