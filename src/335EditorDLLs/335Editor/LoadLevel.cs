@@ -35,6 +35,8 @@ namespace _335Editor
                     line.Split(' ');
                     height++;
                 }
+                if (width == 0)
+                    return null;
                 level = new Level(width, height);
   
 

@@ -1222,11 +1222,10 @@ namespace _335Editor {
 				return;
 			string fileName = openFileDialog1.FileName;
 			try {
-				loadedMap = true;
-
 				Level level = LoadLevel.load(fileName);
 				if (level == null)
 					return;
+				loadedMap = true;
 				int[] enemyArray = LoadLevel.loadEnemies(fileName);
 				map = LoadLevel.loadSpawns(fileName, level);
 				description = LoadLevel.loadLevelDescription(fileName);
