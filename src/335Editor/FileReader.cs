@@ -41,15 +41,16 @@ namespace _335Editor
                 int validMapObjs = 0;
                 int mapLines = 0;
 
-                String line = sr.ReadLine();
-                while (line != null)
+                using (sr)
                 {
-                    mapLines++;
-                    listOfLines.Add(line);
-                    line = sr.ReadLine();
+                    String line = sr.ReadLine();
+                    while (line != null)
+                    {
+                        mapLines++;
+                        listOfLines.Add(line);
+                        line = sr.ReadLine();
+                    }
                 }
-
-                sr.Close();
 
                 validMapObjs = listOfLines[0].Split(
                     new Char[] { ' ' },
